@@ -1,0 +1,118 @@
+using System;
+using System.Drawing;
+
+namespace 试验版
+{
+    /// <summary>
+    /// Three-circle symbol with three connection points. All geometry comes from the rect5 box, and
+    /// direction picks one of four orientations.
+    /// </summary>
+    internal class triby : element
+    {
+        /// <summary>
+        /// These three dian objects are this element's connection points, and draw writes their
+        /// positions.
+        /// </summary>
+        public triby(Graphics gra) : base(gra)
+        {
+            this.sbname = "tri";
+            this.dian1 = new dian(this, gra);
+            this.dian2 = new dian(this, gra);
+            this.dian3 = new dian(this, gra);
+            this.Point = new Point(); ;
+        }
+
+        /// <summary>
+        /// Hit-tests the body bounds. Exactly one of n, m, j and i is 1, chosen by direction % 4 (0
+        /// for n, 1 for m, 2 for j, anything else for i), so each sum keeps only the current
+        /// orientation's term. A negative direction gives a negative remainder and falls into the
+        /// last branch. For example, with direction 0 and rect5 at (100,100,10,10), a hit is X from
+        /// 90 to 120 and Y from 95 to 110, edges included.
+        /// </summary>
+        public override bool ispick(Point p)
+        {
+            { int i, j, m, n; m = 0; i = 0; j = 0; n = 0; if ((direction % 4) == 0) { n = 1; i = 0; m = 0; j = 0; } else if ((direction % 4) == 1) { n = 0; i = 0; m = 1; j = 0; } else if ((direction % 4) == 2) { n = 0; i = 0; m = 0; j = 1; } else { n = 0; i = 1; m = 0; j = 0; } float wi = rect5.X + n * 2 * rect5.Width + m * rect5.Width + 3 * j * rect5.Width + 3 * i * rect5.Width / 2, hi = rect5.Y + n * (rect5.Height) + 3 * m * rect5.Height + 3 * j * rect5.Height / 2 + 2 * i * rect5.Height; if (p.X >= rect5.X - n * (rect5.Width) - m * (rect5.Width) / 2 && p.X <= wi && p.Y >= rect5.Y - n * (rect5.Height) / 2 - i * (rect5.Height) && p.Y <= hi) { return true; } else { return false; } };
+        }
+        /// <summary>
+        /// Only the size of rect5 is scaled. Its position stays where it is.
+        /// </summary>
+        public override void Resize(float scale)
+        {
+            float x0 = 1;
+            x0 = x0 * scale;
+            rect5.Width = rect5.Width * scale;
+            rect5.Height = rect5.Height * scale;
+        }
+        /// <summary>
+        /// Hit-tests the point stored in dian1, using a square of side rect.Width / 8 placed like
+        /// draw's marker. For example, with direction 0, rect5 at (100,100,10,10) and rect.Width
+        /// 80, the point is (80,105) and the box is X 70 to 80, Y 100 to 110.
+        /// </summary>
+        public override bool ispickpoint(Point p)
+        {
+            { int i, j, m, n; m = 0; i = 0; j = 0; n = 0; float width = rect.Width / 8f; if ((direction % 4) == 0) { n = 1; i = 0; m = 0; j = 0; } else if ((direction % 4) == 1) { n = 0; i = 0; m = 1; j = 0; } else if ((direction % 4) == 2) { n = 0; i = 0; m = 0; j = 1; } else { n = 0; i = 1; m = 0; j = 0; } PointF dian1 = new PointF(this.rect5.X - n * 2 * this.rect5.Width + (m + i) * this.rect5.Width / 2 + j * 4 * this.rect5.Width, this.rect5.Y + (n + j) * this.rect5.Height / 2 + m * 4 * this.rect5.Height - i * 2 * this.rect5.Height); float wi = dian1.X - n * width - (m + i) * width / 2 + width, hi = dian1.Y - (n + j) * width / 2 - i * width + width; if (p.X >= dian1.X - n * (width) - (m + i) * (width) / 2 && p.X <= wi && p.Y >= dian1.Y - (n + j) * (width) / 2 - i * (width) && p.Y <= hi) { return true; } else { return false; } }
+        }
+
+        /// <summary>
+        /// Tests the point stored in dian2, which draw takes from its local dian3.
+        /// </summary>
+        public override bool ispickpoint2(Point p)
+        {
+            { int i, j, m, n; m = 0; i = 0; j = 0; n = 0; float width = rect.Width / 8f; if ((direction % 4) == 0) { n = 1; i = 0; m = 0; j = 0; } else if ((direction % 4) == 1) { n = 0; i = 0; m = 1; j = 0; } else if ((direction % 4) == 2) { n = 0; i = 0; m = 0; j = 1; } else { n = 0; i = 1; m = 0; j = 0; } PointF dian3 = new PointF(this.rect5.X + n * 3 * this.rect5.Width + (m + i) * this.rect5.Width / 2 - j * this.rect5.Width, this.rect5.Y + (n + j) * this.rect5.Height / 2 + i * 3 * this.rect5.Height - m * this.rect5.Height); float wi = dian3.X - (m + i) * width / 2 - j * width + width, hi = dian3.Y - (n + j) * width / 2 - m * width + width; if (p.X >= dian3.X - (m + i) * (width) / 2 - j * width && p.X <= wi && p.Y >= dian3.Y - (n + j) * (width) / 2 - m * width && p.Y <= hi) { return true; } else { return false; } }
+
+        }
+        /// <summary>
+        /// Tests the point stored in dian3, which uses the same formula as draw's dian6.
+        /// </summary>
+        public override bool ispickpoint3(Point p)
+        {
+            { int i, j, m, n; m = 0; i = 0; j = 0; n = 0; float width = rect.Width / 8f; if ((direction % 4) == 0) { n = 1; i = 0; m = 0; j = 0; } else if ((direction % 4) == 1) { n = 0; i = 0; m = 1; j = 0; } else if ((direction % 4) == 2) { n = 0; i = 0; m = 0; j = 1; } else { n = 0; i = 1; m = 0; j = 0; } PointF dian2 = new PointF(this.rect5.X + n * this.rect5.Width / 2 - m * this.rect5.Width + j * 3 * this.rect5.Width / 2 + 2 * i * this.rect5.Width, this.rect5.Y - n * this.rect5.Height + 3 * m * this.rect5.Height / 2 + 2 * j * this.rect5.Height + i * this.rect5.Height / 2); float wi = dian2.X - (n + j) * width / 2 - m * width + width, hi = dian2.Y - n * width - m * width / 2 - i * width / 2 + width; if (p.X >= dian2.X - (n + j) * (width) / 2 - m * width && p.X <= wi && p.Y >= dian2.Y - n * (width) - m * (width) / 2 - i * (width) / 2 && p.Y <= hi) { return true; } else { return false; } }
+        }
+        public override void draw(Graphics g, Pen mypen, float scale)
+        {
+            // rect5 is scaled in place, so each call builds on the last one, and the hit tests see
+            // the new size. A scale of 1 leaves it unchanged.
+            rect5.Width = rect5.Width*scale;
+            rect5.Height = rect5.Height * scale;
+            int i, j, m, n;
+            m = 0; i = 0; j = 0; n = 0;
+            // This is the same orientation selector as in the hit tests, so all four copies must
+            // stay in step.
+            if ((direction % 4) == 0) { n = 1; i = 0; m = 0; j = 0; }
+            else if ((direction % 4) == 1) { n = 0; i = 0; m = 1; j = 0; }
+            else if ((direction % 4) == 2) { n = 0; i = 0; m = 0; j = 1; }
+            else { n = 0; i = 1; m = 0; j = 0; }
+            PointF start = new PointF(this.rect2.X + this.rect2.Width, this.rect2.Y + this.rect2.Height / 2f);
+            PointF end = new PointF(this.rect2.X, this.rect2.Y + this.rect2.Height / 2f);
+            float width = (float)Math.Min(this.rect2.Width, this.rect2.Height) / 2;
+            float width2 = this.rect.Height / 8f;
+            // The pairs dian1/dian4, dian2/dian3 and dian5/dian6 are the ends of the three leader
+            // lines. dian1, dian3 and dian6 are the outer ends where the connection points sit.
+            PointF dian1 = new PointF(this.rect5.X - n * 2 * this.rect5.Width + (m + i) * this.rect5.Width / 2 + j * 4 * this.rect5.Width, this.rect5.Y + (n + j) * this.rect5.Height / 2 + m * 4 * this.rect5.Height - i * 2 * this.rect5.Height);
+            PointF dian4 = new PointF(this.rect5.X - n * 1 * this.rect5.Width + (m + i) * this.rect5.Width / 2 + j * 3 * this.rect5.Width, this.rect5.Y + (n + j) * this.rect5.Height / 2 + m * 3 * this.rect5.Height - i * 1 * this.rect5.Height);
+            PointF dian2 = new PointF(this.rect5.X + n * 2 * this.rect5.Width + (m + i) * this.rect5.Width / 2, this.rect5.Y + (n + j) * this.rect5.Height / 2 + i * 2 * this.rect5.Height);
+            PointF dian3 = new PointF(this.rect5.X + n * 3 * this.rect5.Width + (m + i) * this.rect5.Width / 2 - j * this.rect5.Width, this.rect5.Y + (n + j) * this.rect5.Height / 2 + i * 3 * this.rect5.Height - m * this.rect5.Height);
+            PointF dian5 = new PointF(this.rect5.X + n * this.rect5.Width / 2 - m * this.rect5.Width / 2 + (j + i) * 3 * this.rect5.Width / 2, this.rect5.Y - n * this.rect5.Height / 2 + (3 * m + 3 * j) * this.rect5.Height / 2 + i * this.rect5.Height / 2);
+            PointF dian6 = new PointF(this.rect5.X + n * this.rect5.Width / 2 - m * this.rect5.Width + j * 3 * this.rect5.Width / 2 + 2 * i * this.rect5.Width, this.rect5.Y - n * this.rect5.Height + 3 * m * this.rect5.Height / 2 + 2 * j * this.rect5.Height + i * this.rect5.Height / 2);
+            // The connection order is dian1, dian3, dian6, and ispickpoint, ispickpoint2 and
+            // ispickpoint3 test them in that order.
+            this.dian1.pos = dian1;
+            this.dian2.pos = dian3;
+            this.dian3.pos = dian6;
+            // Height sets the ellipse width and Width sets its height, so directions 0 and 2 draw
+            // tall ellipses and 1 and 3 draw wide ones. With rect5 at 10 by 10, direction 0 gives
+            // 10 by 20.
+            g.DrawEllipse(mypen, this.rect5.X - n * this.rect5.Width + j * this.rect5.Width, this.rect5.Y + m * this.rect5.Height - i * this.rect5.Height, (n + j + 2 * m + 2 * i) * this.rect5.Height, (2 * n + 2 * j + m + i) * this.rect5.Width);
+            g.DrawEllipse(mypen, this.rect5.X , this.rect5.Y , (n + j + 2 * m + 2 * i) * this.rect5.Height, (2 * n + 2 * j + m + i) * this.rect5.Width);
+            g.DrawEllipse(mypen, this.rect5.X - (n + m)  * this.rect5.Width/2 +j * this.rect5.Width / 2 + i * this.rect5.Height, this.rect5.Y - n * this.rect5.Height/2 + j * this.rect5.Height / 2 + m * this.rect5.Height / 2 - i * this.rect5.Height / 2, (n + j + 2 * m + 2 * i) * this.rect5.Height, (2 * n + 2 * j + m + i) * this.rect5.Width);
+            g.DrawLine(mypen, dian1, dian4);
+            g.DrawLine(mypen, dian2, dian3);
+            g.DrawLine(mypen, dian5, dian6);
+            // Each marker is offset by orientation so that it sits outward from the end of its
+            // leader line.
+            g.DrawEllipse(mypen, dian1.X - n * width2 - (m + i) * width2 / 2, dian1.Y - (n + j) * width2 / 2 - i * width2, width2, width2);
+            g.DrawEllipse(mypen, dian3.X - (m + i) * width2 / 2 - j * width2, dian3.Y - (n + j) * width2 / 2 - m * width2, width2, width2);
+            g.DrawEllipse(mypen, dian6.X - (n + j) * width2 / 2 - m * width2, dian6.Y - n * width2 - m * width2 / 2 - i * width2 / 2, width2, width2);
+        }
+    }
+}
