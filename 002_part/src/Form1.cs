@@ -110,16 +110,16 @@ namespace 试验版
                     d.DrawLine(next, g, d.ispower && next.ispower ? Pens.Red : Pens.Black);
         }
 
-        // 先试端子（开始连线），再试部件、发电机，最后试连线；都没点中就取消选择。
+        // 先试端子（开始连线），再按画的先后从上往下试发电机、部件，最后试连线；都没点中就取消选择。
         internal void canvas_MouseDown(object sender, MouseEventArgs e)
         {
             清除选择();
             lastMouse = e.Location;
             wireStart = DList.FirstOrDefault(d => d.IsSelect(e.Location));
             if (wireStart == null)
-                selected = Elements.LastOrDefault(x => x.ispick(e.Location));
-            if (wireStart == null && selected == null)
                 selectedGenerator = generators.LastOrDefault(x => x.Contains(e.Location));
+            if (wireStart == null && selectedGenerator == null)
+                selected = Elements.LastOrDefault(x => x.ispick(e.Location));
             if (wireStart == null && selected == null && selectedGenerator == null)
                 foreach (dian d in DList)
                     foreach (dian next in d.linkpoints)
