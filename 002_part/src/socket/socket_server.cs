@@ -30,8 +30,9 @@ namespace 试验版.socket
             {
                 // The server is bound to loopback, so only clients on this machine can connect. If
                 // the port is taken, Start throws and no listener thread starts.
-                Server = new TcpListener(IPAddress.Parse("127.0.0.1"), 12345); // 设置IP和端口
-                Server.Start();  // 启动服务器
+                TcpListener listener = new TcpListener(IPAddress.Parse("127.0.0.1"), 12345); // 设置IP和端口
+                listener.Start();  // 启动服务器
+                Server = listener;//启动成功后才替换，第二次启动失败时原来的监听不受影响
                 LogMessage("服务端已启动，等待客户端连接...");
 
                 listenerThread = new Thread(ListenForClients);  // 启动监听线程
