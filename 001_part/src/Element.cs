@@ -11,7 +11,7 @@ namespace 发电厂 {
         public float Y { get; set; }
         public float Angle { get; set; }
         public bool IsPowered { get; set; }
-        public float TextSize { get; set; } = 10f;
+        public float TextSize { get; set; }
         public List<Node> Nodes { get; } = new List<Node>();
 
         protected Element(float x, float y) {
