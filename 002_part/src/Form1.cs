@@ -68,7 +68,7 @@ namespace 试验版
         {
             foreach (element e in Elements) e.isPowered = false;
             foreach (dian d in DList) d.ispower = false;
-            foreach (element e in Elements.Where(x => x.sbname == "el").ToList())
+            foreach (element e in Elements.Where(x => x.sbname == "el"))
                 foreach (dian d in graph.BFS(e.dian1))
                 {
                     d.ispower = true;
