@@ -11,7 +11,7 @@ namespace 试验版.Tests
     public class ChatTests
     {
         // 收发线程经 Invoke 写日志，要让窗口处理消息才能写进去。
-        private static void 等到(Form1 f, string text)
+        private static void WaitFor(Form1 f, string text)
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (!f.logBox.Text.Contains(text) && sw.ElapsedMilliseconds < 5000)
@@ -23,27 +23,27 @@ namespace 试验版.Tests
         }
 
         [Fact]
-        public void 没有服务端时连接失败_启动服务端后连接发送_服务端收到()
+        public void ConnectFailsWithoutServer_ConnectAndSendAfterServerStarts_ServerReceives()
         {
-            using (Form1 f = 窗口.新建())
+            using (Form1 f = Window.Create())
             {
                 f.btnConnect.PerformClick();
-                等到(f, "连接失败: ");
+                WaitFor(f, "连接失败: ");
                 f.msgBox.Text = "还没连上";
                 f.btnSend.PerformClick();
-                等到(f, "还没连上");
+                WaitFor(f, "还没连上");
 
                 f.btnServer.PerformClick();
-                等到(f, "服务端已启动");
+                WaitFor(f, "服务端已启动");
                 f.btnServer.PerformClick();
-                等到(f, "启动服务端失败: ");
+                WaitFor(f, "启动服务端失败: ");
 
                 f.btnConnect.PerformClick();
-                等到(f, "已连接，注册名字");
-                等到(f, "测试用户(127.0.0.1:");
+                WaitFor(f, "已连接，注册名字");
+                WaitFor(f, "测试用户(127.0.0.1:");
                 f.msgBox.Text = "你好";
                 f.btnSend.PerformClick();
-                等到(f, "测试用户：你好");
+                WaitFor(f, "测试用户：你好");
                 Assert.DoesNotContain("测试用户：还没连上", f.logBox.Text);
             }
         }

@@ -14,7 +14,7 @@ namespace 试验版.Tests
         private static readonly Graphics gra = Graphics.FromImage(new Bitmap(200, 200));
 
         [Fact]
-        public void 点选框随方向转动_点中两端子之间_点不中端子外侧()
+        public void PickBoxTurnsWithDirection_HitsBetweenTerminals_MissesOutside()
         {
             foreach (element e in new element[] { new erby(gra), new triby(gra), new muxian(gra) })
                 for (int d = 0; d < 4; d++)
@@ -22,24 +22,24 @@ namespace 试验版.Tests
                     e.direction = d;
                     e.draw(gra, Pens.Black, 1);
                     PointF a = e.dian1.pos, b = e.dian2.pos;
-                    PointF 中间 = new PointF((a.X + b.X) / 2, (a.Y + b.Y) / 2);
-                    float 长 = (float)Math.Sqrt((a.X - 中间.X) * (a.X - 中间.X) + (a.Y - 中间.Y) * (a.Y - 中间.Y));
-                    PointF 外侧 = new PointF(a.X + (a.X - 中间.X) * 30 / 长, a.Y + (a.Y - 中间.Y) * 30 / 长);
-                    Assert.True(e.ispick(Point.Round(中间)), e.sbname + " 方向 " + d);
-                    Assert.False(e.ispick(Point.Round(外侧)), e.sbname + " 方向 " + d);
+                    PointF middle = new PointF((a.X + b.X) / 2, (a.Y + b.Y) / 2);
+                    float length = (float)Math.Sqrt((a.X - middle.X) * (a.X - middle.X) + (a.Y - middle.Y) * (a.Y - middle.Y));
+                    PointF outside = new PointF(a.X + (a.X - middle.X) * 30 / length, a.Y + (a.Y - middle.Y) * 30 / length);
+                    Assert.True(e.ispick(Point.Round(middle)), e.sbname + " 方向 " + d);
+                    Assert.False(e.ispick(Point.Round(outside)), e.sbname + " 方向 " + d);
                 }
         }
 
         [Fact]
-        public void 缩放按比例改变部件_发电机的端子留在引线端()
+        public void ResizeScalesPart_GeneratorTerminalStaysAtLeadEnd()
         {
             foreach (element e in new element[] { new Break(gra), new dbreak(gra), new erby(gra), new triby(gra), new muxian(gra) })
             {
                 e.draw(gra, Pens.Black, 1);
-                float 原来 = Math.Abs(e.dian1.pos.X - e.dian2.pos.X);
+                float original = Math.Abs(e.dian1.pos.X - e.dian2.pos.X);
                 e.Resize(2);
                 e.draw(gra, Pens.Black, 1);
-                Assert.Equal(原来 * 2, Math.Abs(e.dian1.pos.X - e.dian2.pos.X), 3);
+                Assert.Equal(original * 2, Math.Abs(e.dian1.pos.X - e.dian2.pos.X), 3);
             }
 
             发电厂.Generator gen = new 发电厂.Generator(0, 0, 10, 5);
@@ -52,7 +52,7 @@ namespace 试验版.Tests
         }
 
         [Fact]
-        public void 发电机绕圆心旋转端子_点选只看圆()
+        public void GeneratorTurnsTerminalsAboutCentre_PickOnlyOnCircle()
         {
             发电厂.Generator gen = new 发电厂.Generator(0, 0, 10, 5);
             gen.Rotate(90);
@@ -65,15 +65,15 @@ namespace 试验版.Tests
             Assert.False(gen.Contains(new PointF(-5, 10)));
         }
 
-        private static dian[] 端子(int n)
+        private static dian[] Terminals(int n)
         {
             return Enumerable.Range(0, n).Select(i => new element(gra).dian1).ToArray();
         }
 
         [Fact]
-        public void 删点从所有邻接表里去掉_不在图里的点也从邻接表里去掉()
+        public void RemoveVertexLeavesEveryAdjacencyList_EvenWhenNotAVertex()
         {
-            dian[] d = 端子(4);
+            dian[] d = Terminals(4);
             Graph g = new Graph();
             g.AddEdge(d[0], d[1]); g.AddEdge(d[1], d[2]); g.AddEdge(d[0], d[2]);
             g.adjList[d[0]].Add(d[3]);
@@ -86,9 +86,9 @@ namespace 试验版.Tests
         }
 
         [Fact]
-        public void BFS只从电源出发_有环和重复边时每个端子只算一次()
+        public void BFSStartsOnlyFromSource_EachTerminalOnceWithCyclesAndRepeatedEdges()
         {
-            dian[] d = 端子(4);
+            dian[] d = Terminals(4);
             Break br = new Break(gra);
             d[1] = br.dian1; d[2] = br.dian2;
             Graph g = new Graph();
@@ -98,17 +98,17 @@ namespace 试验版.Tests
             Assert.Equal(new[] { d[0], d[1], d[3], d[2] }, g.BFS(d[0]));
         }
 
-        private static string 行(string sbname, params int[] 连线和个数)
+        private static string FileLine(string sbname, params int[] linksAndCounts)
         {
-            return sbname + "," + string.Join(",", Enumerable.Repeat("50", 31)) + "," + string.Join(",", 连线和个数);
+            return sbname + "," + string.Join(",", Enumerable.Repeat("50", 31)) + "," + string.Join(",", linksAndCounts);
         }
 
         [Fact]
-        public void 图文件的连线下标按dian1_dian2_dian3的个数依次分段_缺文件返回null()
+        public void FileLinkIndicesSplitByDian1Dian2Dian3Counts_MissingFileGivesNull()
         {
             // 端子下标：el 0；tri 1、2、3；mx 4、5。
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
-            File.WriteAllLines(path, new[] { 行("el", 1, 1, 0, 0), 行("tri", 4, 5, 0, 0, 1, 2), 行("mx", 0, 0, 0) });
+            File.WriteAllLines(path, new[] { FileLine("el", 1, 1, 0, 0), FileLine("tri", 4, 5, 0, 0, 1, 2), FileLine("mx", 0, 0, 0) });
             Openfile.FileDataResult r = Openfile.openfiledata(path);
             File.Delete(path);
             element el = r.Elements[0], tri = r.Elements[1], mx = r.Elements[2];

@@ -10,9 +10,9 @@ namespace 试验版.Tests
     public class WindowTests
     {
         [Fact]
-        public void 每个按钮放置自己的部件_像Openfile那样加入图()
+        public void EachButtonPlacesItsPart_AddedToGraphsLikeOpenfile()
         {
-            using (Form1 f = 窗口.新建())
+            using (Form1 f = Window.Create())
             {
                 foreach (var b in new[] { f.btnElement, f.btnBreak, f.btnDbreak, f.btnErby, f.btnTriby, f.btnMuxian, f.btnGenerator })
                     b.PerformClick();
@@ -32,41 +32,41 @@ namespace 试验版.Tests
         }
 
         [Fact]
-        public void 重画时各部件自己画出_通电红色_端子跟着部件()
+        public void RepaintDrawsEachPart_PoweredInRed_TerminalsFollowPart()
         {
-            using (Form1 f = 窗口.新建())
+            using (Form1 f = Window.Create())
             {
                 f.btnElement.PerformClick();
                 f.btnBreak.PerformClick();
-                using (Bitmap bmp = 窗口.重画(f))
+                using (Bitmap bmp = Window.Repaint(f))
                 {
                     Assert.Equal(new PointF(150, 75), f.Elements[0].dian1.pos);
                     Assert.Equal(new PointF(160, 72.5f), f.Elements[1].dian2.pos);
-                    Color 电源 = bmp.GetPixel(75, 50), 断路器 = bmp.GetPixel(85, 60);
-                    Assert.True(电源.R > 200 && 电源.G < 100, "电源通电，画成红色");
-                    Assert.True(断路器.R < 100 && 断路器.G < 100, "断路器没通电，画成黑色");
+                    Color source = bmp.GetPixel(75, 50), breaker = bmp.GetPixel(85, 60);
+                    Assert.True(source.R > 200 && source.G < 100, "电源通电，画成红色");
+                    Assert.True(breaker.R < 100 && breaker.G < 100, "断路器没通电，画成黑色");
                 }
             }
         }
 
         [Fact]
-        public void 点中部件后拖动_三个矩形和发电机连同端子一起平移()
+        public void DragPickedPart_ThreeRectsAndGeneratorMoveWithTerminals()
         {
-            using (Form1 f = 窗口.新建())
+            using (Form1 f = Window.Create())
             {
                 f.btnElement.PerformClick();
                 element el = f.Elements[0];
-                窗口.拖动(f, 75, 75, 175, 275);
+                Window.Drag(f, 75, 75, 175, 275);
                 Assert.Same(el, f.selected);
                 Assert.Equal(new PointF(150, 250), el.rect.Location);
                 Assert.Equal(new PointF(160, 260), el.rect2.Location);
                 Assert.Equal(new PointF(180, 290), el.rect5.Location);
-                窗口.重画(f).Dispose();
+                Window.Repaint(f).Dispose();
                 Assert.Equal(new PointF(250, 275), el.dian1.pos);
 
                 f.btnGenerator.PerformClick();
                 发电厂.Generator gen = f.generators[0];
-                窗口.拖动(f, 75, 75, 85, 95);
+                Window.Drag(f, 75, 75, 85, 95);
                 Assert.Same(gen, f.selectedGenerator);
                 Assert.Equal(new PointF(60, 70), new PointF(gen.X, gen.Y));
                 Assert.Equal(new PointF(135, 95), new PointF(gen.Nodes[0].X, gen.Nodes[0].Y));
@@ -74,13 +74,13 @@ namespace 试验版.Tests
         }
 
         [Fact]
-        public void 选中部件后旋转和放大缩小()
+        public void SelectedPartRotatesAndScales()
         {
-            using (Form1 f = 窗口.新建())
+            using (Form1 f = Window.Create())
             {
                 f.btnBreak.PerformClick();
                 element br = f.Elements[0];
-                窗口.点击(f, 85, 72);
+                Window.Click(f, 85, 72);
                 f.btnRotate.PerformClick();
                 Assert.Equal(1, br.direction);
                 f.btnBigger.PerformClick();
@@ -90,7 +90,7 @@ namespace 试验版.Tests
 
                 f.btnGenerator.PerformClick();
                 发电厂.Generator gen = f.generators[0];
-                窗口.点击(f, 75, 75);
+                Window.Click(f, 75, 75);
                 f.btnRotate.PerformClick();
                 Assert.Equal(90, gen.Angle);
                 Assert.Equal(75, gen.Nodes[0].X, 3);
@@ -101,18 +101,18 @@ namespace 试验版.Tests
         }
 
         [Fact]
-        public void 删除部件_离开列表和两个图以及其他端子的linkpoints()
+        public void DeletePart_LeavesListsGraphsAndOtherTerminalsLinkpoints()
         {
-            using (Form1 f = 窗口.新建())
+            using (Form1 f = Window.Create())
             {
                 f.btnElement.PerformClick();
                 f.btnBreak.PerformClick();
                 element el = f.Elements[0], br = f.Elements[1];
-                窗口.重画(f).Dispose();
-                窗口.拖动(f, 148, 75, 167, 72);
+                Window.Repaint(f).Dispose();
+                Window.Drag(f, 148, 75, 167, 72);
                 Assert.Equal(new[] { br.dian2 }, el.dian1.linkpoints);
 
-                窗口.点击(f, 85, 72);
+                Window.Click(f, 85, 72);
                 Assert.Same(br, f.selected);
                 f.btnDelete.PerformClick();
                 Assert.Equal(new[] { el }, f.Elements);
@@ -125,7 +125,7 @@ namespace 试验版.Tests
                 Assert.Null(f.selected);
 
                 f.btnGenerator.PerformClick();
-                窗口.点击(f, 75, 75);
+                Window.Click(f, 75, 75);
                 f.btnDelete.PerformClick();
                 Assert.Empty(f.generators);
                 Assert.Equal(new[] { el }, f.Elements);
@@ -133,15 +133,15 @@ namespace 试验版.Tests
         }
 
         [Fact]
-        public void 点空白处取消选择_没有选择时按钮什么也不做()
+        public void ClickOnEmptyCanvasDeselects_ButtonsDoNothingWithoutSelection()
         {
-            using (Form1 f = 窗口.新建())
+            using (Form1 f = Window.Create())
             {
                 f.btnBreak.PerformClick();
                 element br = f.Elements[0];
-                窗口.点击(f, 85, 72);
+                Window.Click(f, 85, 72);
                 Assert.Same(br, f.selected);
-                窗口.点击(f, 700, 500);
+                Window.Click(f, 700, 500);
                 Assert.Null(f.selected);
 
                 foreach (var b in new[] { f.btnRotate, f.btnBigger, f.btnSmaller, f.btnDelete, f.btnSwitch })

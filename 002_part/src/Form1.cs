@@ -38,7 +38,7 @@ namespace 试验版
         }
 
         // 部件的端子，与 Openfile 相同：el 一个，tri 三个，其余两个。
-        private static dian[] 端子(element e)
+        private static dian[] Terminals(element e)
         {
             if (e.sbname == "el") return new[] { e.dian1 };
             if (e.sbname == "tri") return new[] { e.dian1, e.dian2, e.dian3 };
@@ -46,10 +46,10 @@ namespace 试验版
         }
 
         // 新部件像 Openfile 那样加入：端子、端子的连线、两个图的顶点和部件内部的边。
-        private void 放置(element e)
+        private void PlaceElement(element e)
         {
             Elements.Add(e);
-            dian[] ds = 端子(e);
+            dian[] ds = Terminals(e);
             foreach (dian d in ds)
             {
                 DList.Add(d); lines.Add(d.line1);
@@ -60,11 +60,11 @@ namespace 试验版
                 {
                     graph.AddEdge(ds[i], ds[j]); graphll.AddEdge(ds[i], ds[j]);
                 }
-            刷新();
+            RefreshCanvas();
         }
 
         // 清掉通电标记，再从每个电源（el）的端子沿 graph 做 BFS，到达的端子和它的部件都通电。
-        private void 追踪()
+        private void TracePower()
         {
             foreach (element e in Elements) e.isPowered = false;
             foreach (dian d in DList) d.ispower = false;
@@ -76,23 +76,23 @@ namespace 试验版
                 }
         }
 
-        private void 刷新()
+        private void RefreshCanvas()
         {
-            追踪();
+            TracePower();
             canvas.Invalidate();
         }
 
-        private void 清除选择()
+        private void ClearSelection()
         {
             selected = null; selectedGenerator = null; selectedFrom = null; selectedTo = null;
         }
 
-        private void btnElement_Click(object sender, EventArgs e) { 放置(new element(gra)); }
-        private void btnBreak_Click(object sender, EventArgs e) { 放置(new Break(gra)); }
-        private void btnDbreak_Click(object sender, EventArgs e) { 放置(new dbreak(gra)); }
-        private void btnErby_Click(object sender, EventArgs e) { 放置(new erby(gra)); }
-        private void btnTriby_Click(object sender, EventArgs e) { 放置(new triby(gra)); }
-        private void btnMuxian_Click(object sender, EventArgs e) { 放置(new muxian(gra)); }
+        private void btnElement_Click(object sender, EventArgs e) { PlaceElement(new element(gra)); }
+        private void btnBreak_Click(object sender, EventArgs e) { PlaceElement(new Break(gra)); }
+        private void btnDbreak_Click(object sender, EventArgs e) { PlaceElement(new dbreak(gra)); }
+        private void btnErby_Click(object sender, EventArgs e) { PlaceElement(new erby(gra)); }
+        private void btnTriby_Click(object sender, EventArgs e) { PlaceElement(new triby(gra)); }
+        private void btnMuxian_Click(object sender, EventArgs e) { PlaceElement(new muxian(gra)); }
         private void btnGenerator_Click(object sender, EventArgs e)
         {
             generators.Add(new 发电厂.Generator(50, 50, 25, 25));
@@ -113,7 +113,7 @@ namespace 试验版
         // 先试端子（开始连线），再按画的先后从上往下试发电机、部件，最后试连线；都没点中就取消选择。
         internal void canvas_MouseDown(object sender, MouseEventArgs e)
         {
-            清除选择();
+            ClearSelection();
             lastMouse = e.Location;
             wireStart = DList.FirstOrDefault(d => d.IsSelect(e.Location));
             if (wireStart == null)
@@ -156,7 +156,7 @@ namespace 试验版
             {
                 wireStart.linkpoints.Add(end);
                 graph.AddEdge(wireStart, end); graphll.AddEdge(wireStart, end);
-                刷新();
+                RefreshCanvas();
             }
             wireStart = null;
         }
@@ -168,21 +168,21 @@ namespace 试验版
             canvas.Invalidate();
         }
 
-        private void 缩放(float scale)
+        private void ScaleSelected(float scale)
         {
             if (selected != null) selected.Resize(scale);
             else if (selectedGenerator != null) selectedGenerator.Resize(scale);
             canvas.Invalidate();
         }
-        private void btnBigger_Click(object sender, EventArgs e) { 缩放(1.25f); }
-        private void btnSmaller_Click(object sender, EventArgs e) { 缩放(0.8f); }
+        private void btnBigger_Click(object sender, EventArgs e) { ScaleSelected(1.25f); }
+        private void btnSmaller_Click(object sender, EventArgs e) { ScaleSelected(0.8f); }
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
             if (selected != null)
             {
                 Elements.Remove(selected);
-                foreach (dian d in 端子(selected))
+                foreach (dian d in Terminals(selected))
                 {
                     DList.Remove(d); lines.Remove(d.line1);
                     graph.RemoveVertex(d); graphll.RemoveVertex(d);
@@ -195,8 +195,8 @@ namespace 试验版
                 selectedFrom.linkpoints.Remove(selectedTo);
                 graph.RemoveEdge(selectedFrom, selectedTo); graphll.RemoveEdge(selectedFrom, selectedTo);
             }
-            清除选择();
-            刷新();
+            ClearSelection();
+            RefreshCanvas();
         }
 
         // 分闸把断路器两端之间的边从 graph 拿出，存进 removedEdges/removedEdges2；合闸放回。graphll 不变。
@@ -216,18 +216,18 @@ namespace 试验版
                 b.removedEdges.Clear(); b.removedEdges2.Clear();
             }
             b.edgesRemoved = !b.edgesRemoved;
-            刷新();
+            RefreshCanvas();
         }
 
         private void btnOpen_Click(object sender, EventArgs e)
         {
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
-                if (dialog.ShowDialog() == DialogResult.OK) 打开(dialog.FileName);
+                if (dialog.ShowDialog() == DialogResult.OK) OpenDiagram(dialog.FileName);
             }
         }
 
-        internal void 打开(string filepath)
+        internal void OpenDiagram(string filepath)
         {
             Openfile.FileDataResult result = Openfile.openfiledata(filepath);
             if (result == null)
@@ -238,9 +238,9 @@ namespace 试验版
             Elements = result.Elements; DList = result.DList; lines = result.lines;
             graph = result.graph; graphll = result.graphll;
             generators.Clear();
-            清除选择();
+            ClearSelection();
             graph.PrintGraph();
-            刷新();
+            RefreshCanvas();
         }
 
         private void btnServer_Click(object sender, EventArgs e) { server.StartServer(); }
