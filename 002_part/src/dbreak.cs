@@ -19,6 +19,13 @@ namespace 试验版
             sbname = "bbr";
         }
         /// <summary>
+        /// Hit test on rect2, where the body is drawn, with edges inclusive as in Break.
+        /// </summary>
+        public override bool ispick(Point p)
+        {
+            return p.X >= rect2.X && p.X <= rect2.X + rect2.Width && p.Y >= rect2.Y && p.Y <= rect2.Y + rect2.Height;
+        }
+        /// <summary>
         /// Scales rect2 about its top-left corner; newWidth is unused.
         /// </summary>
         public override void Resize(float scale)
