@@ -11,7 +11,9 @@ namespace 试验版.Tests
     /// </summary>
     public class RuleTests
     {
-        private static readonly Graphics gra = Graphics.FromImage(new Bitmap(200, 200));
+        // 位图要留住：它被回收后再往 gra 上画，会写进已释放的内存，测试进程崩溃。
+        private static readonly Bitmap image = new Bitmap(200, 200);
+        private static readonly Graphics gra = Graphics.FromImage(image);
 
         [Fact]
         public void PickBoxTurnsWithDirection_HitsBetweenTerminals_MissesOutside()
