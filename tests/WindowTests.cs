@@ -98,6 +98,20 @@ namespace 试验版.Tests
                 f.btnBigger.PerformClick();
                 Assert.Equal(31.25f, gen.Radius);
             }
+
+            // 变压器转成竖的，线圈也竖着画，接上引线：双绕组转一次后左边线圈的边在 (80,190)，三绕组转三次后第三个线圈的边在 (92,115)。
+            foreach (int turns in new[] { 1, 3 })
+                using (Form1 f = Window.Create())
+                {
+                    (turns == 1 ? f.btnErby : f.btnTriby).PerformClick();
+                    Window.Click(f, 90, 115);
+                    for (int i = 0; i < turns; i++) f.btnRotate.PerformClick();
+                    using (Bitmap bmp = Window.Repaint(f))
+                    {
+                        Color edge = turns == 1 ? bmp.GetPixel(80, 190) : bmp.GetPixel(92, 115);
+                        Assert.True(edge.R < 100, "方向 " + turns + " 的线圈接上引线");
+                    }
+                }
         }
 
         [Fact]

@@ -80,17 +80,17 @@ namespace 试验版
             // index, index3 and point2 are computed but not used for the test below.
             PointF index = new PointF(rect2.X + (num3 + num2) * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2);
             
-            PointF index2 = new PointF(rect2.X - (num3 + num2) * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 + 2 * (num4 + num1) * rect2.Height);
+            PointF index2 = new PointF(rect2.X - num3 * rect2.Width + num2*2*rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 + 2 * num4 * rect2.Height - num1 * rect2.Height);
             
             PointF index3 = new PointF(rect2.X + (num3 + num2) * 2 * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 - (num4 + num1) * rect2.Height);
             
             PointF point2 = new PointF(rect2.X + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 + (num4 + num1) * rect2.Height);
             
-            float num5 = index2.X - (num3 + num2) * sizeE - (num4 + num1) * sizeE / 2 + sizeE;
-            float num6 = index2.Y - (num3 + num2) * sizeE / 2 + sizeE;
+            float num5 = index2.X - num3 * sizeE - (num4 + num1) * sizeE / 2 + sizeE;
+            float num6 = index2.Y - (num3 + num2) * sizeE / 2 - num1 * sizeE + sizeE;
             // Box of side sizeE at the index2 terminal. Direction 0 with defaults: index2 is (10,
             // 72.5) and the box spans x 3.75..10, y 69.375..75.625.
-            if (p.X >= index2.X - (num3 + num2) * sizeE - (num4 + num1) * sizeE / 2 && p.X <= num5 && p.Y >= index2.Y - (num3 + num2) * sizeE / 2 && p.Y <= num6)
+            if (p.X >= index2.X - num3 * sizeE - (num4 + num1) * sizeE / 2 && p.X <= num5 && p.Y >= index2.Y - (num3 + num2) * sizeE / 2 - num1 * sizeE && p.Y <= num6)
             {
                 return true;
             }
@@ -127,12 +127,12 @@ namespace 试验版
                 num3 = 0;
                 num4 = 0; num1 = 1; num2 = 0;
             }
-            // ispickpoint2 tests the index3 terminal; this formula is not the one draw uses for
-            // index3 in directions 2 and 3, so the box can sit away from the drawn circle there.
-            PointF index3 = new PointF(rect2.X + (num3 + num2) * 2 * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 - (num4 + num1) * rect2.Height);
-            float num5 = index3.X - (num4 + num1) * 3 + sizeE;
-            float num6 = index3.Y - (num3 + num2) * 3 - (num4 + num1) * 6 + sizeE;
-            if (p.X >= index3.X - (num4 + num1) * sizeE / 2 && p.X <= num5 && p.Y >= index3.Y - (num3 + num2) * sizeE / 2 - (num4 + num1) * sizeE && p.Y <= num6)
+            // ispickpoint2 tests the index3 terminal, with the formula and circle offsets that draw
+            // uses for index3 in every direction.
+            PointF index3 = new PointF(rect2.X + num3 * 2 * rect2.Width - num2 * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 - num4 * rect2.Height + 2 * num1 * rect2.Height);
+            float num5 = index3.X - (num4 + num1) * 3 - num2 * sizeE + sizeE;
+            float num6 = index3.Y - (num3 + num2) * 3 - num4 * 6 + sizeE;
+            if (p.X >= index3.X - (num4 + num1) * sizeE / 2 - num2 * sizeE && p.X <= num5 && p.Y >= index3.Y - (num3 + num2) * sizeE / 2 - num4 * sizeE && p.Y <= num6)
             {
                 return true;
             }
@@ -142,11 +142,12 @@ namespace 试验版
             }
         }
         /// <summary>
-        /// draw multiplies rect2 by scale on every call, so any scale other than 1 compounds on
-        /// each repaint.
+        /// draw multiplies a copy of rect2 by scale, so the stored rect2 keeps its size and a scale
+        /// other than 1 does not compound on each repaint.
         /// </summary>
         public override void draw(System.Drawing.Graphics g, System.Drawing.Pen mypen, float scale)
         {
+            RectangleF rect2 = this.rect2;
             rect2.Width = rect2.Width * scale;
             rect2.Height = rect2.Height * scale;
             int num4 = 0;

@@ -131,10 +131,11 @@ namespace 试验版
             }
         }
         /// <summary>
-        /// Scales rect2 in place on each call, so scale compounds across repaints.
+        /// Scales a copy of rect2 on each call, so scale does not compound across repaints.
         /// </summary>
         public override void draw(System.Drawing.Graphics g, System.Drawing.Pen mypen, float scale)
         {
+            RectangleF rect2 = this.rect2;
             rect2.Width = rect2.Width * scale;
             rect2.Height = rect2.Height * scale;
             int num4 = 0;

@@ -129,7 +129,8 @@ namespace 试验版
         }
         public virtual void  draw(System.Drawing.Graphics g, System.Drawing.Pen mypen, float scale)
         { 
-            // Scales rect in place on each draw, so scale compounds across repaints.
+            // Scales a copy of rect on each draw, so scale does not compound across repaints.
+            RectangleF rect = this.rect;
             rect.Width = rect.Width * scale;
             rect.Height = rect.Height * scale;
             int num4 = 0;

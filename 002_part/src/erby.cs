@@ -152,10 +152,11 @@ namespace 试验版
             }
         }
         /// <summary>
-        /// Scales rect5 in place on each call, so scale compounds across repaints.
+        /// Scales a copy of rect5 on each call, so scale does not compound across repaints.
         /// </summary>
         public override void draw(System.Drawing.Graphics g, System.Drawing.Pen mypen, float scale)
         {
+            RectangleF rect5 = this.rect5;
             rect5.Width = rect5.Width * scale; 
             rect5.Height = rect5.Height * scale;
             int num4 = 0;
@@ -206,9 +207,9 @@ namespace 试验版
 
             // Width and height swap factors between horizontal and vertical directions so the
             // coils turn with the part.
-            g.DrawEllipse(mypen, rect5.X - num3 * rect5.Width + num2 * rect5.Width, rect5.Y + num4 * rect5.Height - num1 * rect5.Height, (num3 + num2 + 2*num1 + 2*num4) * rect5.Height, (2*num3 + 2*num2+num1+num4) * rect5.Width);
+            g.DrawEllipse(mypen, rect5.X - num3 * rect5.Width + num2 * rect5.Width, rect5.Y + num4 * rect5.Height - num1 * rect5.Height, (2*num3 + 2*num2+num1+num4) * rect5.Width, (num3 + num2 + 2*num1 + 2*num4) * rect5.Height);
 
-            g.DrawEllipse(mypen, rect5.X, rect5.Y, (num3 + num2 + 2 * num1 + 2 * num4) * rect5.Height, (2 * num3 + 2 * num2 + num1 + num4) * rect5.Width);
+            g.DrawEllipse(mypen, rect5.X, rect5.Y, (2 * num3 + 2 * num2 + num1 + num4) * rect5.Width, (num3 + num2 + 2 * num1 + 2 * num4) * rect5.Height);
 
             g.DrawLine(mypen, Point3,Point4);
 

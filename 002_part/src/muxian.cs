@@ -50,8 +50,9 @@ namespace 试验版
         // 修改绘制坐标生成
         public override void draw(Graphics g, Pen mypen, float scale)
         {
-            // Scales rect2 in place on every draw, so any scale other than 1 compounds over
-            // repeated redraws.
+            // Scales a copy of rect2, so the stored rect2 keeps its size and a scale other than 1
+            // does not compound over repeated redraws.
+            RectangleF rect2 = this.rect2;
             rect2.Width = rect2.Width * scale;
             rect2.Height = rect2.Height * scale;
             int sw = 0; int xw = 0; int xs = 0; int sx = 0;

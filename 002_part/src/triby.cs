@@ -70,8 +70,9 @@ namespace 试验版
         }
         public override void draw(Graphics g, Pen mypen, float scale)
         {
-            // rect5 is scaled in place, so each call builds on the last one, and the hit tests see
-            // the new size. A scale of 1 leaves it unchanged.
+            // A copy of rect5 is scaled, so no call builds on the last one; the stored rect5, which
+            // the hit tests see, keeps its size. A scale of 1 draws it unchanged.
+            RectangleF rect5 = this.rect5;
             rect5.Width = rect5.Width*scale;
             rect5.Height = rect5.Height * scale;
             int i, j, m, n;
@@ -88,23 +89,23 @@ namespace 试验版
             float width2 = this.rect.Height / 8f;
             // The pairs dian1/dian4, dian2/dian3 and dian5/dian6 are the ends of the three leader
             // lines. dian1, dian3 and dian6 are the outer ends where the connection points sit.
-            PointF dian1 = new PointF(this.rect5.X - n * 2 * this.rect5.Width + (m + i) * this.rect5.Width / 2 + j * 4 * this.rect5.Width, this.rect5.Y + (n + j) * this.rect5.Height / 2 + m * 4 * this.rect5.Height - i * 2 * this.rect5.Height);
-            PointF dian4 = new PointF(this.rect5.X - n * 1 * this.rect5.Width + (m + i) * this.rect5.Width / 2 + j * 3 * this.rect5.Width, this.rect5.Y + (n + j) * this.rect5.Height / 2 + m * 3 * this.rect5.Height - i * 1 * this.rect5.Height);
-            PointF dian2 = new PointF(this.rect5.X + n * 2 * this.rect5.Width + (m + i) * this.rect5.Width / 2, this.rect5.Y + (n + j) * this.rect5.Height / 2 + i * 2 * this.rect5.Height);
-            PointF dian3 = new PointF(this.rect5.X + n * 3 * this.rect5.Width + (m + i) * this.rect5.Width / 2 - j * this.rect5.Width, this.rect5.Y + (n + j) * this.rect5.Height / 2 + i * 3 * this.rect5.Height - m * this.rect5.Height);
-            PointF dian5 = new PointF(this.rect5.X + n * this.rect5.Width / 2 - m * this.rect5.Width / 2 + (j + i) * 3 * this.rect5.Width / 2, this.rect5.Y - n * this.rect5.Height / 2 + (3 * m + 3 * j) * this.rect5.Height / 2 + i * this.rect5.Height / 2);
-            PointF dian6 = new PointF(this.rect5.X + n * this.rect5.Width / 2 - m * this.rect5.Width + j * 3 * this.rect5.Width / 2 + 2 * i * this.rect5.Width, this.rect5.Y - n * this.rect5.Height + 3 * m * this.rect5.Height / 2 + 2 * j * this.rect5.Height + i * this.rect5.Height / 2);
+            PointF dian1 = new PointF(rect5.X - n * 2 * rect5.Width + (m + i) * rect5.Width / 2 + j * 4 * rect5.Width, rect5.Y + (n + j) * rect5.Height / 2 + m * 4 * rect5.Height - i * 2 * rect5.Height);
+            PointF dian4 = new PointF(rect5.X - n * 1 * rect5.Width + (m + i) * rect5.Width / 2 + j * 3 * rect5.Width, rect5.Y + (n + j) * rect5.Height / 2 + m * 3 * rect5.Height - i * 1 * rect5.Height);
+            PointF dian2 = new PointF(rect5.X + n * 2 * rect5.Width + (m + i) * rect5.Width / 2, rect5.Y + (n + j) * rect5.Height / 2 + i * 2 * rect5.Height);
+            PointF dian3 = new PointF(rect5.X + n * 3 * rect5.Width + (m + i) * rect5.Width / 2 - j * rect5.Width, rect5.Y + (n + j) * rect5.Height / 2 + i * 3 * rect5.Height - m * rect5.Height);
+            PointF dian5 = new PointF(rect5.X + n * rect5.Width / 2 - m * rect5.Width / 2 + (j + i) * 3 * rect5.Width / 2, rect5.Y - n * rect5.Height / 2 + (3 * m + 3 * j) * rect5.Height / 2 + i * rect5.Height / 2);
+            PointF dian6 = new PointF(rect5.X + n * rect5.Width / 2 - m * rect5.Width + j * 3 * rect5.Width / 2 + 2 * i * rect5.Width, rect5.Y - n * rect5.Height + 3 * m * rect5.Height / 2 + 2 * j * rect5.Height + i * rect5.Height / 2);
             // The connection order is dian1, dian3, dian6, and ispickpoint, ispickpoint2 and
             // ispickpoint3 test them in that order.
             this.dian1.pos = dian1;
             this.dian2.pos = dian3;
             this.dian3.pos = dian6;
-            // Height sets the ellipse width and Width sets its height, so directions 0 and 2 draw
-            // tall ellipses and 1 and 3 draw wide ones. With rect5 at 10 by 10, direction 0 gives
+            // Width sets the ellipse width and Height sets its height, so the coils turn with the
+            // leads: with rect5 at 10 by 10, directions 0 and 2 give 20 by 10, and 1 and 3 give
             // 10 by 20.
-            g.DrawEllipse(mypen, this.rect5.X - n * this.rect5.Width + j * this.rect5.Width, this.rect5.Y + m * this.rect5.Height - i * this.rect5.Height, (n + j + 2 * m + 2 * i) * this.rect5.Height, (2 * n + 2 * j + m + i) * this.rect5.Width);
-            g.DrawEllipse(mypen, this.rect5.X , this.rect5.Y , (n + j + 2 * m + 2 * i) * this.rect5.Height, (2 * n + 2 * j + m + i) * this.rect5.Width);
-            g.DrawEllipse(mypen, this.rect5.X - (n + m)  * this.rect5.Width/2 +j * this.rect5.Width / 2 + i * this.rect5.Height, this.rect5.Y - n * this.rect5.Height/2 + j * this.rect5.Height / 2 + m * this.rect5.Height / 2 - i * this.rect5.Height / 2, (n + j + 2 * m + 2 * i) * this.rect5.Height, (2 * n + 2 * j + m + i) * this.rect5.Width);
+            g.DrawEllipse(mypen, rect5.X - n * rect5.Width + j * rect5.Width, rect5.Y + m * rect5.Height - i * rect5.Height, (2 * n + 2 * j + m + i) * rect5.Width, (n + j + 2 * m + 2 * i) * rect5.Height);
+            g.DrawEllipse(mypen, rect5.X , rect5.Y , (2 * n + 2 * j + m + i) * rect5.Width, (n + j + 2 * m + 2 * i) * rect5.Height);
+            g.DrawEllipse(mypen, rect5.X - (n + m)  * rect5.Width/2 +j * rect5.Width / 2 + i * rect5.Width / 2, rect5.Y - n * rect5.Height/2 + j * rect5.Height / 2 + m * rect5.Height / 2 - i * rect5.Height / 2, (2 * n + 2 * j + m + i) * rect5.Width, (n + j + 2 * m + 2 * i) * rect5.Height);
             g.DrawLine(mypen, dian1, dian4);
             g.DrawLine(mypen, dian2, dian3);
             g.DrawLine(mypen, dian5, dian6);
