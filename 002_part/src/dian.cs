@@ -118,12 +118,12 @@ namespace 试验版
                 return true;
             }
             else if (p.X >= (pp.X) - 10 && p.X <= pp.X + 10
-                && p.Y >= pos.Y -10 && p.Y <= pos.Y + 10)
+                && p.Y >= Math.Min(pos.Y, pos2.Y) -10 && p.Y <= Math.Max(pos.Y, pos2.Y) + 10)
             {
                 return true;
             }
-            else if (p.X >= (pp.X) - 10 && p.X <= pp.X + 10
-                && p.Y >= pos.Y -10 && p.Y <= pos.Y +10)
+            else if (p.X >= (pp.X) && p.X <= pos2.X
+                && p.Y >= pos2.Y -10 && p.Y <= pos2.Y +10)
             {
                 return true;
             }
@@ -142,14 +142,14 @@ namespace 试验版
             PointF middlePos = new PointF((pos.X + pos2.X) / 2, (pos.Y + pos2.Y) / 2);
 
             // 第一段线 (点1 → 水平线右端点)
-            if (PointToLineDistance(clickPos, pos, middlePos) <= clickThreshold)
+            if (PointToLineDistance(clickPos, pos, new PointF(middlePos.X, pos.Y)) <= clickThreshold)
             {
                 return true;
             }
 
             // 第二段线 (垂直线 x=centerX)
             if (PointToLineDistance(clickPos,
-                middlePos,
+                new PointF(middlePos.X, pos.Y),
                 new PointF(middlePos.X, pos2.Y)) <= clickThreshold)
             {
                 return true;
