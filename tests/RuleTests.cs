@@ -112,6 +112,11 @@ namespace 试验版.Tests
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
             File.WriteAllLines(path, new[] { FileLine("el", 1, 1, 0, 0), FileLine("tri", 4, 5, 0, 0, 1, 2), FileLine("mx", 0, 0, 0) });
             Openfile.FileDataResult r = Openfile.openfiledata(path);
+            // 只写文件名、不带文件夹时，按当前目录打开。
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(path);
+            Assert.Equal(3, Openfile.openfiledata(Path.GetFileName(path)).Elements.Count);
+            Environment.CurrentDirectory = current;
             File.Delete(path);
             element el = r.Elements[0], tri = r.Elements[1], mx = r.Elements[2];
             Assert.Equal(new[] { tri.dian1 }, el.dian1.linkpoints);

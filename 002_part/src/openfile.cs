@@ -26,7 +26,7 @@ namespace 试验版
         {
             if (string.IsNullOrEmpty(filepath)) return null;
             // 自动创建目录（新增安全处理）
-            if (!(Directory.Exists(Path.GetDirectoryName(filepath))))//安全处理，防止文件路径无文件夹，自动创建文件夹
+            if (Path.GetDirectoryName(filepath) != "" && !(Directory.Exists(Path.GetDirectoryName(filepath))))//安全处理，防止文件路径无文件夹，自动创建文件夹
                 Directory.CreateDirectory(Path.GetDirectoryName(filepath));
 
             if (!File.Exists(filepath))
