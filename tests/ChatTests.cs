@@ -1,4 +1,6 @@
 using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -45,6 +47,14 @@ namespace 试验版.Tests
                 f.btnSend.PerformClick();
                 WaitFor(f, "测试用户：你好");
                 Assert.DoesNotContain("测试用户：还没连上", f.logBox.Text);
+
+                // 关窗口时停掉监听：端口空出来，监听线程退出，不再往日志里写“等待连接失败”。
+                f.Close();
+                for (int i = 0; i < 30; i++) { Application.DoEvents(); Thread.Sleep(10); }
+                TcpListener again = new TcpListener(IPAddress.Parse("127.0.0.1"), 12345);
+                again.Start();
+                again.Stop();
+                Assert.DoesNotContain("等待连接失败", f.logBox.Text);
             }
         }
     }

@@ -35,6 +35,7 @@ namespace 试验版
             InitializeComponent();
             server = new socket.socket_server(logBox);
             client = new socket_client(logBox);
+            FormClosing += server.ServerForm_FormClosing;
         }
 
         // 部件的端子，与 Openfile 相同：el 一个，tri 三个，其余两个。

@@ -17,6 +17,7 @@ namespace 试验版.socket
         private Thread listenerThread;
         private RichTextBox logTextBox;
         private Socket clientSocket;
+        private volatile bool stopped;//CloseServer 停了监听，监听线程就退出
 
         public socket_server(RichTextBox logBox)
         {
@@ -62,6 +63,7 @@ namespace 试验版.socket
                 }
                 catch (Exception ex)
                 {
+                    if (stopped) break;//监听已停止，AcceptSocket 以后每次都会失败
                     LogMessage("等待连接失败: " + ex.Message);
                 }
             }
@@ -116,12 +118,13 @@ namespace 试验版.socket
         {
             if (Server != null)
             {
+                stopped = true;
                 Server.Stop();
             }
         }
 
         // 关闭窗口时停止服务端
-        private void ServerForm_FormClosing(object sender, FormClosingEventArgs e)
+        internal void ServerForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             CloseServer(); // 停止服务端
         }
