@@ -38,7 +38,7 @@ namespace 试验版.Tests
             return bmp;
         }
 
-        public static string SampleDiagram { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "002_part", "示例图.txt"); } }
+        public static string SampleDiagram { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "试验版", "示例图.txt"); } }
 
         private static MouseEventArgs Mouse(int x, int y) { return new MouseEventArgs(MouseButtons.Left, 1, x, y, 0); }
     }
