@@ -35,12 +35,10 @@ namespace 试验版
         }
         /// <summary>
         /// Scales rect2 in place and leaves X and Y alone, so the part grows right and down from
-        /// its top-left corner; newWidth is never read.
+        /// its top-left corner.
         /// </summary>
         public override void Resize(float scale)
         {
-            float newWidth = 1.0f;
-            newWidth *= scale;
             rect2.Width *= scale;
             rect2.Height *= scale;
         }
@@ -77,14 +75,7 @@ namespace 试验版
                 num3 = 0;
                 num4 = 0; num1 = 1; num2 = 0;
             }
-            // index, index3 and point2 are computed but not used for the test below.
-            PointF index = new PointF(rect2.X + (num3 + num2) * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2);
-            
             PointF index2 = new PointF(rect2.X - num3 * rect2.Width + num2*2*rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 + 2 * num4 * rect2.Height - num1 * rect2.Height);
-            
-            PointF index3 = new PointF(rect2.X + (num3 + num2) * 2 * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 - (num4 + num1) * rect2.Height);
-            
-            PointF point2 = new PointF(rect2.X + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 + (num4 + num1) * rect2.Height);
             
             float num5 = index2.X - num3 * sizeE - (num4 + num1) * sizeE / 2 + sizeE;
             float num6 = index2.Y - (num3 + num2) * sizeE / 2 - num1 * sizeE + sizeE;
@@ -178,7 +169,6 @@ namespace 试验版
             // outer terminal points.
             PointF index = new PointF(rect2.X + num3 * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 + num1 * rect2.Height);
             PointF index2 = new PointF(rect2.X - num3 * rect2.Width + num2*2*rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 + 2 * num4 * rect2.Height - num1 * rect2.Height);
-            float pointsize = Math.Min(rect2.Width, rect2.Height) / 2;
             float sizeE = rect.Width / 8;
             PointF index3 = new PointF(rect2.X + num3 * 2 * rect2.Width - num2 * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 - num4 * rect2.Height + 2 * num1 * rect2.Height);
             PointF point2 = new PointF(rect2.X + (num4 + num1) * rect2.Width / 2 + num2 * rect2.Width, rect2.Y + (num3 + num2) * rect2.Height / 2 + num4 * rect2.Height);

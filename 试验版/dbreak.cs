@@ -26,12 +26,10 @@ namespace 试验版
             return p.X >= rect2.X && p.X <= rect2.X + rect2.Width && p.Y >= rect2.Y && p.Y <= rect2.Y + rect2.Height;
         }
         /// <summary>
-        /// Scales rect2 about its top-left corner; newWidth is unused.
+        /// Scales rect2 about its top-left corner.
         /// </summary>
         public override void Resize(float scale)
         {
-            float newWidth = 1.0f;
-            newWidth *= scale;
             rect2.Width *= scale;
             rect2.Height *= scale;
         }
@@ -65,13 +63,7 @@ namespace 试验版
                 num3 = 0;
                 num4 = 0; num1 = 1; num2 = 0;
             }
-            PointF index = new PointF(rect2.X + (num3 + num2) * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2);
-
             PointF index2 = new PointF(rect2.X - (num3 + num2) * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 + 2 * (num4 + num1) * rect2.Height);
-
-            PointF index3 = new PointF(rect2.X + (num3 + num2) * 2 * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 - (num4 + num1) * rect2.Height);
-
-            PointF point2 = new PointF(rect2.X + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 + (num4 + num1) * rect2.Height);
 
             float num5 = index2.X - (num3 + num2) * sizeE - (num4 + num1) * sizeE / 2 + sizeE;
             float num6 = index2.Y - (num3 + num2) * sizeE / 2 + sizeE;
@@ -164,7 +156,6 @@ namespace 试验版
             }
             PointF index = new PointF(rect2.X + (num3 + num2) * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2);
             PointF index2 = new PointF(rect2.X - (num3 + num2) * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2+2* (num4 + num1) * rect2.Height);
-            float pointsize = Math.Min(rect2.Width, rect2.Height) / 2;
             float sizeE = rect.Width / 8;
             PointF index3 = new PointF(rect2.X + (num3 + num2) * 2 * rect2.Width  + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 - (num4 + num1) * rect2.Height);
             PointF point2 = new PointF(rect2.X + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 + (num4 + num1) * rect2.Height);

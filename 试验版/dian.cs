@@ -100,8 +100,6 @@ namespace 试验版
         //绘制两个电器的连线。
         public liness(PointF p1, PointF p2,dian ddd,Graphics g)
         {
-            Bitmap img = new Bitmap(200, 200);//声明绘画引用
-
             fatherdian = ddd;
             this.pos = p1;
             this.pos2 = p2;

@@ -118,12 +118,10 @@ namespace 试验版
             return false;
         }
         /// <summary>
-        /// Scales rect only, about its top-left corner; newWidth is unused.
+        /// Scales rect only, about its top-left corner.
         /// </summary>
         public virtual void Resize(float scale)
         {
-            float newWidth = 1.0f;
-            newWidth *= scale;
             rect.Width *= scale;
             rect.Height *= scale;
         }
@@ -157,10 +155,6 @@ namespace 试验版
                 num3 = 0;
                 num4 = 0;num1 = 1;num2 = 0;
             }
-            PointF Point1 = new PointF(rect.X + rect.Width / 2,rect.Y+rect.Height/2);
-            
-            float pointsize = Math.Min(rect.Width, rect.Height)/2;
-            
             PointF Point2 = new PointF(rect.X + num3 * rect.Width + num4 * rect.Width / 2 + num1*rect.Width/2, rect.Y+ num3 * rect.Height / 2 + num2 * rect.Height / 2 + num1 * rect.Height);
             
             PointF Point3 = new PointF(rect.X + num3 * 2 * rect.Width + num4 * rect.Width / 2 - num2 * rect.Width + num1 * rect.Width / 2, rect.Y + num3 * rect.Height / 2 - num4 * rect.Height + num2 * rect.Height / 2 + 2 * num1 * rect.Height);
@@ -171,9 +165,7 @@ namespace 试验版
             PointF[] keyPointsArray1 = new PointF[numKeyPoints];
             // 1000 samples span the width; deltaX is 50/999 with defaults.
             float deltaX = (float)rect.Width / (numKeyPoints - 1);
-            int numKeyPoints1 = 1000;
             PointF[] keyPointsArray2 = new PointF[numKeyPoints];
-            float deltaX1 = (float)rect.Width / (numKeyPoints1 - 1);
             float n = 1;
             for (int i = 0; i < numKeyPoints; i++)
             {

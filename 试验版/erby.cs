@@ -19,12 +19,10 @@ namespace 试验版
             Point = new Point();
         }
         /// <summary>
-        /// Scales rect5 about its corner; newWidth is unused.
+        /// Scales rect5 about its corner.
         /// </summary>
         public override void Resize(float scale)
         {
-            float newWidth = 1.0f;
-            newWidth *=scale;
             rect5.Width *= scale;
             rect5.Height *= scale;
         }
@@ -183,14 +181,6 @@ namespace 试验版
                 num3 = 0;
                 num4 = 0; num1 = 1; num2 = 0;
             }
-            // Point1, Point2 and pointsize come from rect2 and are not used in the drawing.
-            PointF Point1 = new PointF(rect2.X + rect2.Width, rect2.Y + rect2.Height / 2);
-
-            PointF Point2 = new PointF(rect2.X, rect2.Y + rect2.Height / 2);
-
-            float pointsize = Math.Min(rect2.Width, rect2.Height) / 2;
-            
-
             float sizeE = rect.Height / 8;
 
 

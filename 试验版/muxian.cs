@@ -17,10 +17,6 @@ namespace 试验版
         }
         public override void Resize(float scale)
         {
-            // scaleFactor is never read; only rect2 is actually scaled.
-            float scaleFactor = 1.0F;//按实际缩放
-
-            scaleFactor *= scale;//调整旋转情况
             rect2.Width *= scale;
             rect2.Height *= scale;
         }

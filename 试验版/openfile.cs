@@ -47,8 +47,7 @@ namespace 试验版
                 int[] nums = new int[flines.Length];//记录每一行的长度
                 for (int i = 0; i < flines.Length; i++)//存入行长度
                 {
-                    int key2 = flines[i].Split(',').Length-1;
-                    nums[i] = key2 + 1;
+                    nums[i] = flines[i].Split(',').Length;
                 }
 
                 // First pass builds every element so the second pass can refer to points by index.

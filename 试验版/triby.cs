@@ -38,8 +38,6 @@ namespace 试验版
         /// </summary>
         public override void Resize(float scale)
         {
-            float x0 = 1;
-            x0 = x0 * scale;
             rect5.Width = rect5.Width * scale;
             rect5.Height = rect5.Height * scale;
         }
@@ -83,9 +81,6 @@ namespace 试验版
             else if ((direction % 4) == 1) { n = 0; i = 0; m = 1; j = 0; }
             else if ((direction % 4) == 2) { n = 0; i = 0; m = 0; j = 1; }
             else { n = 0; i = 1; m = 0; j = 0; }
-            PointF start = new PointF(this.rect2.X + this.rect2.Width, this.rect2.Y + this.rect2.Height / 2f);
-            PointF end = new PointF(this.rect2.X, this.rect2.Y + this.rect2.Height / 2f);
-            float width = (float)Math.Min(this.rect2.Width, this.rect2.Height) / 2;
             float width2 = this.rect.Height / 8f;
             // The pairs dian1/dian4, dian2/dian3 and dian5/dian6 are the ends of the three leader
             // lines. dian1, dian3 and dian6 are the outer ends where the connection points sit.
