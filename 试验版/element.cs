@@ -164,7 +164,7 @@ namespace 试验版
             int numKeyPoints = 1000;
             PointF[] keyPointsArray1 = new PointF[numKeyPoints];
             // 1000 samples span the width; deltaX is 50/999 with defaults.
-            float deltaX = (float)rect.Width / (numKeyPoints - 1);
+            float deltaX = rect.Width / (numKeyPoints - 1);
             PointF[] keyPointsArray2 = new PointF[numKeyPoints];
             float n = 1;
             for (int i = 0; i < numKeyPoints; i++)
