@@ -77,11 +77,11 @@ namespace 试验版
             }
             PointF index2 = new PointF(rect2.X - num3 * rect2.Width + num2*2*rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 + 2 * num4 * rect2.Height - num1 * rect2.Height);
             
-            float num5 = index2.X - num3 * sizeE - (num4 + num1) * sizeE / 2 + sizeE;
-            float num6 = index2.Y - (num3 + num2) * sizeE / 2 - num1 * sizeE + sizeE;
+            float pointX = index2.X - num3 * sizeE - (num4 + num1) * sizeE / 2 + sizeE;
+            float pointY = index2.Y - (num3 + num2) * sizeE / 2 - num1 * sizeE + sizeE;
             // Box of side sizeE at the index2 terminal. Direction 0 with defaults: index2 is (10,
             // 72.5) and the box spans x 3.75..10, y 69.375..75.625.
-            if (p.X >= index2.X - num3 * sizeE - (num4 + num1) * sizeE / 2 && p.X <= num5 && p.Y >= index2.Y - (num3 + num2) * sizeE / 2 - num1 * sizeE && p.Y <= num6)
+            if (p.X >= index2.X - num3 * sizeE - (num4 + num1) * sizeE / 2 && p.X <= pointX && p.Y >= index2.Y - (num3 + num2) * sizeE / 2 - num1 * sizeE && p.Y <= pointY)
             {
                 return true;
             }
@@ -121,9 +121,9 @@ namespace 试验版
             // ispickpoint2 tests the index3 terminal, with the formula and circle offsets that draw
             // uses for index3 in every direction.
             PointF index3 = new PointF(rect2.X + num3 * 2 * rect2.Width - num2 * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 - num4 * rect2.Height + 2 * num1 * rect2.Height);
-            float num5 = index3.X - (num4 + num1) * 3 - num2 * sizeE + sizeE;
-            float num6 = index3.Y - (num3 + num2) * 3 - num4 * 6 + sizeE;
-            if (p.X >= index3.X - (num4 + num1) * sizeE / 2 - num2 * sizeE && p.X <= num5 && p.Y >= index3.Y - (num3 + num2) * sizeE / 2 - num4 * sizeE && p.Y <= num6)
+            float pointX = index3.X - (num4 + num1) * 3 - num2 * sizeE + sizeE;
+            float pointY = index3.Y - (num3 + num2) * 3 - num4 * 6 + sizeE;
+            if (p.X >= index3.X - (num4 + num1) * sizeE / 2 - num2 * sizeE && p.X <= pointX && p.Y >= index3.Y - (num3 + num2) * sizeE / 2 - num4 * sizeE && p.Y <= pointY)
             {
                 return true;
             }

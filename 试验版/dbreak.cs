@@ -65,11 +65,11 @@ namespace 试验版
             }
             PointF index2 = new PointF(rect2.X - (num3 + num2) * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 + 2 * (num4 + num1) * rect2.Height);
 
-            float num5 = index2.X - (num3 + num2) * sizeE - (num4 + num1) * sizeE / 2 + sizeE;
-            float num6 = index2.Y - (num3 + num2) * sizeE / 2 + sizeE;
+            float pointX = index2.X - (num3 + num2) * sizeE - (num4 + num1) * sizeE / 2 + sizeE;
+            float pointY = index2.Y - (num3 + num2) * sizeE / 2 + sizeE;
             // Box of side sizeE at index2, which draw assigns to dian2; with defaults at direction
             // 0 it covers x 3.75..10, y 69.375..75.625.
-            if (p.X >= index2.X - (num3 + num2) * sizeE - (num4 + num1) * sizeE / 2 && p.X <= num5 && p.Y >= index2.Y - (num3 + num2) * sizeE / 2 && p.Y <= num6)
+            if (p.X >= index2.X - (num3 + num2) * sizeE - (num4 + num1) * sizeE / 2 && p.X <= pointX && p.Y >= index2.Y - (num3 + num2) * sizeE / 2 && p.Y <= pointY)
             {
                 return true;
             }
@@ -109,11 +109,11 @@ namespace 试验版
             PointF index3 = new PointF(rect2.X + (num3 + num2) * 2 * rect2.Width + (num4 + num1) * rect2.Width / 2, rect2.Y + (num3 + num2) * rect2.Height / 2 - (num4 + num1) * rect2.Height);
             // The constants 3 and 6 are fixed pixels, not scaled with sizeE, so with num4 or num1
             // set this box shrinks below sizeE.
-            float num5 = index3.X - (num4 + num1) * 3 + sizeE;
-            float num6 = index3.Y - (num3 + num2) * 3 - (num4 + num1) * 6 + sizeE;
+            float pointX = index3.X - (num4 + num1) * 3 + sizeE;
+            float pointY = index3.Y - (num3 + num2) * 3 - (num4 + num1) * 6 + sizeE;
             // Tests the index3 terminal, which draw assigns to dian1, so pickpoint2 matches dian1
             // here and pickpoint matches dian2.
-            if (p.X >= index3.X - (num4 + num1) * sizeE / 2 && p.X <= num5 && p.Y >= index3.Y - (num3 + num2) * sizeE / 2 - (num4 + num1) * sizeE && p.Y <= num6)
+            if (p.X >= index3.X - (num4 + num1) * sizeE / 2 && p.X <= pointX && p.Y >= index3.Y - (num3 + num2) * sizeE / 2 - (num4 + num1) * sizeE && p.Y <= pointY)
             {
                 return true;
             }

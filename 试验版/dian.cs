@@ -98,9 +98,9 @@ namespace 试验版
 
         public Pen pen=new Pen(Color.Black);
         //绘制两个电器的连线。
-        public liness(PointF p1, PointF p2,dian ddd,Graphics g)
+        public liness(PointF p1, PointF p2,dian fd,Graphics g)
         {
-            fatherdian = ddd;
+            fatherdian = fd;
             this.pos = p1;
             this.pos2 = p2;
             sbname = "ll";

@@ -48,23 +48,23 @@ namespace 试验版
         /// </summary>
         public override bool ispickpoint(Point p)
         {
-            { int i, j, m, n; m = 0; i = 0; j = 0; n = 0; float width = rect.Width / 8f; if ((direction % 4) == 0) { n = 1; i = 0; m = 0; j = 0; } else if ((direction % 4) == 1) { n = 0; i = 0; m = 1; j = 0; } else if ((direction % 4) == 2) { n = 0; i = 0; m = 0; j = 1; } else { n = 0; i = 1; m = 0; j = 0; } PointF dian1 = new PointF(this.rect5.X - n * 2 * this.rect5.Width + (m + i) * this.rect5.Width / 2 + j * 4 * this.rect5.Width, this.rect5.Y + (n + j) * this.rect5.Height / 2 + m * 4 * this.rect5.Height - i * 2 * this.rect5.Height); float wi = dian1.X - n * width - (m + i) * width / 2 + width, hi = dian1.Y - (n + j) * width / 2 - i * width + width; if (p.X >= dian1.X - n * (width) - (m + i) * (width) / 2 && p.X <= wi && p.Y >= dian1.Y - (n + j) * (width) / 2 - i * (width) && p.Y <= hi) { return true; } else { return false; } }
+            { int i, j, m, n; m = 0; i = 0; j = 0; n = 0; float sizeE = rect.Width / 8f; if ((direction % 4) == 0) { n = 1; i = 0; m = 0; j = 0; } else if ((direction % 4) == 1) { n = 0; i = 0; m = 1; j = 0; } else if ((direction % 4) == 2) { n = 0; i = 0; m = 0; j = 1; } else { n = 0; i = 1; m = 0; j = 0; } PointF point1 = new PointF(this.rect5.X - n * 2 * this.rect5.Width + (m + i) * this.rect5.Width / 2 + j * 4 * this.rect5.Width, this.rect5.Y + (n + j) * this.rect5.Height / 2 + m * 4 * this.rect5.Height - i * 2 * this.rect5.Height); float wi = point1.X - n * sizeE - (m + i) * sizeE / 2 + sizeE, hi = point1.Y - (n + j) * sizeE / 2 - i * sizeE + sizeE; if (p.X >= point1.X - n * (sizeE) - (m + i) * (sizeE) / 2 && p.X <= wi && p.Y >= point1.Y - (n + j) * (sizeE) / 2 - i * (sizeE) && p.Y <= hi) { return true; } else { return false; } }
         }
 
         /// <summary>
-        /// Tests the point stored in dian2, which draw takes from its local dian3.
+        /// Tests the point stored in dian2, which draw takes from its local point3.
         /// </summary>
         public override bool ispickpoint2(Point p)
         {
-            { int i, j, m, n; m = 0; i = 0; j = 0; n = 0; float width = rect.Width / 8f; if ((direction % 4) == 0) { n = 1; i = 0; m = 0; j = 0; } else if ((direction % 4) == 1) { n = 0; i = 0; m = 1; j = 0; } else if ((direction % 4) == 2) { n = 0; i = 0; m = 0; j = 1; } else { n = 0; i = 1; m = 0; j = 0; } PointF dian3 = new PointF(this.rect5.X + n * 3 * this.rect5.Width + (m + i) * this.rect5.Width / 2 - j * this.rect5.Width, this.rect5.Y + (n + j) * this.rect5.Height / 2 + i * 3 * this.rect5.Height - m * this.rect5.Height); float wi = dian3.X - (m + i) * width / 2 - j * width + width, hi = dian3.Y - (n + j) * width / 2 - m * width + width; if (p.X >= dian3.X - (m + i) * (width) / 2 - j * width && p.X <= wi && p.Y >= dian3.Y - (n + j) * (width) / 2 - m * width && p.Y <= hi) { return true; } else { return false; } }
+            { int i, j, m, n; m = 0; i = 0; j = 0; n = 0; float sizeE = rect.Width / 8f; if ((direction % 4) == 0) { n = 1; i = 0; m = 0; j = 0; } else if ((direction % 4) == 1) { n = 0; i = 0; m = 1; j = 0; } else if ((direction % 4) == 2) { n = 0; i = 0; m = 0; j = 1; } else { n = 0; i = 1; m = 0; j = 0; } PointF point3 = new PointF(this.rect5.X + n * 3 * this.rect5.Width + (m + i) * this.rect5.Width / 2 - j * this.rect5.Width, this.rect5.Y + (n + j) * this.rect5.Height / 2 + i * 3 * this.rect5.Height - m * this.rect5.Height); float wi = point3.X - (m + i) * sizeE / 2 - j * sizeE + sizeE, hi = point3.Y - (n + j) * sizeE / 2 - m * sizeE + sizeE; if (p.X >= point3.X - (m + i) * (sizeE) / 2 - j * sizeE && p.X <= wi && p.Y >= point3.Y - (n + j) * (sizeE) / 2 - m * sizeE && p.Y <= hi) { return true; } else { return false; } }
 
         }
         /// <summary>
-        /// Tests the point stored in dian3, which uses the same formula as draw's dian6.
+        /// Tests the point stored in dian3, which uses the same formula as draw's point6.
         /// </summary>
         public override bool ispickpoint3(Point p)
         {
-            { int i, j, m, n; m = 0; i = 0; j = 0; n = 0; float width = rect.Width / 8f; if ((direction % 4) == 0) { n = 1; i = 0; m = 0; j = 0; } else if ((direction % 4) == 1) { n = 0; i = 0; m = 1; j = 0; } else if ((direction % 4) == 2) { n = 0; i = 0; m = 0; j = 1; } else { n = 0; i = 1; m = 0; j = 0; } PointF dian2 = new PointF(this.rect5.X + n * this.rect5.Width / 2 - m * this.rect5.Width + j * 3 * this.rect5.Width / 2 + 2 * i * this.rect5.Width, this.rect5.Y - n * this.rect5.Height + 3 * m * this.rect5.Height / 2 + 2 * j * this.rect5.Height + i * this.rect5.Height / 2); float wi = dian2.X - (n + j) * width / 2 - m * width + width, hi = dian2.Y - n * width - m * width / 2 - i * width / 2 + width; if (p.X >= dian2.X - (n + j) * (width) / 2 - m * width && p.X <= wi && p.Y >= dian2.Y - n * (width) - m * (width) / 2 - i * (width) / 2 && p.Y <= hi) { return true; } else { return false; } }
+            { int i, j, m, n; m = 0; i = 0; j = 0; n = 0; float sizeE = rect.Width / 8f; if ((direction % 4) == 0) { n = 1; i = 0; m = 0; j = 0; } else if ((direction % 4) == 1) { n = 0; i = 0; m = 1; j = 0; } else if ((direction % 4) == 2) { n = 0; i = 0; m = 0; j = 1; } else { n = 0; i = 1; m = 0; j = 0; } PointF point6 = new PointF(this.rect5.X + n * this.rect5.Width / 2 - m * this.rect5.Width + j * 3 * this.rect5.Width / 2 + 2 * i * this.rect5.Width, this.rect5.Y - n * this.rect5.Height + 3 * m * this.rect5.Height / 2 + 2 * j * this.rect5.Height + i * this.rect5.Height / 2); float wi = point6.X - (n + j) * sizeE / 2 - m * sizeE + sizeE, hi = point6.Y - n * sizeE - m * sizeE / 2 - i * sizeE / 2 + sizeE; if (p.X >= point6.X - (n + j) * (sizeE) / 2 - m * sizeE && p.X <= wi && p.Y >= point6.Y - n * (sizeE) - m * (sizeE) / 2 - i * (sizeE) / 2 && p.Y <= hi) { return true; } else { return false; } }
         }
         public override void draw(Graphics g, Pen mypen, float scale)
         {
@@ -81,34 +81,34 @@ namespace 试验版
             else if ((direction % 4) == 1) { n = 0; i = 0; m = 1; j = 0; }
             else if ((direction % 4) == 2) { n = 0; i = 0; m = 0; j = 1; }
             else { n = 0; i = 1; m = 0; j = 0; }
-            float width2 = this.rect.Height / 8f;
-            // The pairs dian1/dian4, dian2/dian3 and dian5/dian6 are the ends of the three leader
-            // lines. dian1, dian3 and dian6 are the outer ends where the connection points sit.
-            PointF dian1 = new PointF(rect5.X - n * 2 * rect5.Width + (m + i) * rect5.Width / 2 + j * 4 * rect5.Width, rect5.Y + (n + j) * rect5.Height / 2 + m * 4 * rect5.Height - i * 2 * rect5.Height);
-            PointF dian4 = new PointF(rect5.X - n * 1 * rect5.Width + (m + i) * rect5.Width / 2 + j * 3 * rect5.Width, rect5.Y + (n + j) * rect5.Height / 2 + m * 3 * rect5.Height - i * 1 * rect5.Height);
-            PointF dian2 = new PointF(rect5.X + n * 2 * rect5.Width + (m + i) * rect5.Width / 2, rect5.Y + (n + j) * rect5.Height / 2 + i * 2 * rect5.Height);
-            PointF dian3 = new PointF(rect5.X + n * 3 * rect5.Width + (m + i) * rect5.Width / 2 - j * rect5.Width, rect5.Y + (n + j) * rect5.Height / 2 + i * 3 * rect5.Height - m * rect5.Height);
-            PointF dian5 = new PointF(rect5.X + n * rect5.Width / 2 - m * rect5.Width / 2 + (j + i) * 3 * rect5.Width / 2, rect5.Y - n * rect5.Height / 2 + (3 * m + 3 * j) * rect5.Height / 2 + i * rect5.Height / 2);
-            PointF dian6 = new PointF(rect5.X + n * rect5.Width / 2 - m * rect5.Width + j * 3 * rect5.Width / 2 + 2 * i * rect5.Width, rect5.Y - n * rect5.Height + 3 * m * rect5.Height / 2 + 2 * j * rect5.Height + i * rect5.Height / 2);
-            // The connection order is dian1, dian3, dian6, and ispickpoint, ispickpoint2 and
+            float sizeE = this.rect.Height / 8f;
+            // The pairs point1/point4, point2/point3 and point5/point6 are the ends of the three
+            // leader lines; point1, point3 and point6 are the outer ends, where the terminals sit.
+            PointF point1 = new PointF(rect5.X - n * 2 * rect5.Width + (m + i) * rect5.Width / 2 + j * 4 * rect5.Width, rect5.Y + (n + j) * rect5.Height / 2 + m * 4 * rect5.Height - i * 2 * rect5.Height);
+            PointF point4 = new PointF(rect5.X - n * 1 * rect5.Width + (m + i) * rect5.Width / 2 + j * 3 * rect5.Width, rect5.Y + (n + j) * rect5.Height / 2 + m * 3 * rect5.Height - i * 1 * rect5.Height);
+            PointF point2 = new PointF(rect5.X + n * 2 * rect5.Width + (m + i) * rect5.Width / 2, rect5.Y + (n + j) * rect5.Height / 2 + i * 2 * rect5.Height);
+            PointF point3 = new PointF(rect5.X + n * 3 * rect5.Width + (m + i) * rect5.Width / 2 - j * rect5.Width, rect5.Y + (n + j) * rect5.Height / 2 + i * 3 * rect5.Height - m * rect5.Height);
+            PointF point5 = new PointF(rect5.X + n * rect5.Width / 2 - m * rect5.Width / 2 + (j + i) * 3 * rect5.Width / 2, rect5.Y - n * rect5.Height / 2 + (3 * m + 3 * j) * rect5.Height / 2 + i * rect5.Height / 2);
+            PointF point6 = new PointF(rect5.X + n * rect5.Width / 2 - m * rect5.Width + j * 3 * rect5.Width / 2 + 2 * i * rect5.Width, rect5.Y - n * rect5.Height + 3 * m * rect5.Height / 2 + 2 * j * rect5.Height + i * rect5.Height / 2);
+            // The connection order is point1, point3, point6, and ispickpoint, ispickpoint2 and
             // ispickpoint3 test them in that order.
-            this.dian1.pos = dian1;
-            this.dian2.pos = dian3;
-            this.dian3.pos = dian6;
+            this.dian1.pos = point1;
+            this.dian2.pos = point3;
+            this.dian3.pos = point6;
             // Width sets the ellipse width and Height sets its height, so the coils turn with the
             // leads: with rect5 at 10 by 10, directions 0 and 2 give 20 by 10, and 1 and 3 give
             // 10 by 20.
             g.DrawEllipse(mypen, rect5.X - n * rect5.Width + j * rect5.Width, rect5.Y + m * rect5.Height - i * rect5.Height, (2 * n + 2 * j + m + i) * rect5.Width, (n + j + 2 * m + 2 * i) * rect5.Height);
             g.DrawEllipse(mypen, rect5.X , rect5.Y , (2 * n + 2 * j + m + i) * rect5.Width, (n + j + 2 * m + 2 * i) * rect5.Height);
             g.DrawEllipse(mypen, rect5.X - (n + m)  * rect5.Width/2 +j * rect5.Width / 2 + i * rect5.Width / 2, rect5.Y - n * rect5.Height/2 + j * rect5.Height / 2 + m * rect5.Height / 2 - i * rect5.Height / 2, (2 * n + 2 * j + m + i) * rect5.Width, (n + j + 2 * m + 2 * i) * rect5.Height);
-            g.DrawLine(mypen, dian1, dian4);
-            g.DrawLine(mypen, dian2, dian3);
-            g.DrawLine(mypen, dian5, dian6);
+            g.DrawLine(mypen, point1, point4);
+            g.DrawLine(mypen, point2, point3);
+            g.DrawLine(mypen, point5, point6);
             // Each marker is offset by orientation so that it sits outward from the end of its
             // leader line.
-            g.DrawEllipse(mypen, dian1.X - n * width2 - (m + i) * width2 / 2, dian1.Y - (n + j) * width2 / 2 - i * width2, width2, width2);
-            g.DrawEllipse(mypen, dian3.X - (m + i) * width2 / 2 - j * width2, dian3.Y - (n + j) * width2 / 2 - m * width2, width2, width2);
-            g.DrawEllipse(mypen, dian6.X - (n + j) * width2 / 2 - m * width2, dian6.Y - n * width2 - m * width2 / 2 - i * width2 / 2, width2, width2);
+            g.DrawEllipse(mypen, point1.X - n * sizeE - (m + i) * sizeE / 2, point1.Y - (n + j) * sizeE / 2 - i * sizeE, sizeE, sizeE);
+            g.DrawEllipse(mypen, point3.X - (m + i) * sizeE / 2 - j * sizeE, point3.Y - (n + j) * sizeE / 2 - m * sizeE, sizeE, sizeE);
+            g.DrawEllipse(mypen, point6.X - (n + j) * sizeE / 2 - m * sizeE, point6.Y - n * sizeE - m * sizeE / 2 - i * sizeE / 2, sizeE, sizeE);
         }
     }
 }

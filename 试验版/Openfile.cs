@@ -22,7 +22,7 @@ namespace 试验版
         /// Returns null for an empty path or a missing file. The parent folder is created even when
         /// the file does not exist.
         /// </summary>
-        public static FileDataResult openfiledata(string filepath, bool isremianempty = true)//1.打开文件资料（在空缺的地方，是算，还是放）
+        public static FileDataResult openfiledata(string filepath, bool isremainempty = true)//打开文件资料（在空缺的地方，是算，还是放）
         {
             if (string.IsNullOrEmpty(filepath)) return null;
             // 自动创建目录（新增安全处理）
